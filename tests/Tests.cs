@@ -1,0 +1,36 @@
+using System.Linq;
+using EldeTo.ShuttleLoader;
+using RimWorld;
+using Verse;
+using Xunit;
+
+public class Tests
+{
+    static Tests() => new ModStartup(new ModContentPack { RootDir = "../../../.." });
+
+    static readonly Thing Shuttle = new Thing("shuttle", new CompShuttle(), new CompTransporter()) { Spawned = true };
+
+    [Fact]
+    public void EachCompShowsLoadShuttleAfterItsOwn()
+    {
+        var buttons = Shuttle.GetGizmos().Cast<Command_Action>().ToArray();
+        Assert.Equal(new[] { "Launch", "Load Shuttle", "Cargo", "Load Shuttle" }, buttons.Select(b => b.defaultLabel));
+        Assert.NotNull(buttons[3].icon);
+    }
+
+    [Fact]
+    public void ClickQueuesOneOfTheThing()
+    {
+        ShuttleTargeter.BeginSelectAndQueue(new Thing("pod", new CompTransporter()));
+        Assert.False(Find.Targeter.IsTargeting);
+        var steel = new Thing("steel");
+        ((Command_Action)Shuttle.GetGizmos().Last()).action();
+        Find.Targeter.Click(null);
+        Find.Targeter.Click(steel);
+        var queued = Assert.Single(Shuttle.TryGetComp<CompTransporter>().leftToLoad);
+        Assert.Same(steel, Assert.Single(queued.things));
+        Assert.Equal(1, queued.CountToTransfer);
+        Assert.False(Find.Targeter.IsTargeting);
+        Assert.Equal("Queued hauling steel into shuttle.", Messages.Last);
+    }
+}
