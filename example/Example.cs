@@ -5,7 +5,7 @@ using RimWorld;
 using Verse;
 
 new ModStartup(new ModContentPack { RootDir = "." });
-var shuttle = new Thing("shuttle", new CompShuttle(), new CompTransporter()) { Spawned = true };
+var shuttle = new Thing("shuttle", new CompTransporter(), new CompShuttle()) { Spawned = true };
 foreach (Command_Action button in shuttle.GetGizmos())
     Console.WriteLine(button.defaultLabel);
 foreach (var label in args)

@@ -22,7 +22,8 @@ namespace EldeTo.ShuttleLoader
         [HarmonyPatch(typeof(CompTransporter), "CompGetGizmosExtra")]
         public static class Patch_CompTransporter_Gizmos {
             public static void Postfix(CompTransporter __instance, ref IEnumerable<Gizmo> __result) {
-                __result = AppendShuttleGizmo(__result, __instance.parent);
+                if (__instance.parent.TryGetComp<CompShuttle>() == null)
+                    __result = AppendShuttleGizmo(__result, __instance.parent);
             }
         }
         /// <summary>

@@ -8,20 +8,20 @@ public class Tests
 {
     static Tests() => new ModStartup(new ModContentPack { RootDir = "../../../.." });
 
-    static readonly Thing Shuttle = new Thing("shuttle", new CompShuttle(), new CompTransporter()) { Spawned = true };
+    static readonly Thing Shuttle = new Thing("shuttle", new CompTransporter(), new CompShuttle()) { Spawned = true };
 
     [Fact]
-    public void EachCompShowsLoadShuttleAfterItsOwn()
+    public void ShuttleShowsLoadShuttleOnceAfterItsOwn()
     {
         var buttons = Shuttle.GetGizmos().Cast<Command_Action>().ToArray();
-        Assert.Equal(new[] { "Launch", "Load Shuttle", "Cargo", "Load Shuttle" }, buttons.Select(b => b.defaultLabel));
-        Assert.NotNull(buttons[3].icon);
+        Assert.Equal(new[] { "Cargo", "Launch", "Load Shuttle" }, buttons.Select(b => b.defaultLabel));
+        Assert.NotNull(buttons[2].icon);
     }
 
     [Fact]
     public void ClickQueuesOneOfTheThing()
     {
-        ShuttleTargeter.BeginSelectAndQueue(new Thing("pod", new CompTransporter()));
+        ((Command_Action)new Thing("pod", new CompTransporter()).GetGizmos().Last()).action();
         Assert.False(Find.Targeter.IsTargeting);
         var steel = new Thing("steel");
         ((Command_Action)Shuttle.GetGizmos().Last()).action();
