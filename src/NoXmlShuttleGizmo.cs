@@ -6,7 +6,6 @@ using Verse;
 
 namespace EldeTo.ShuttleLoader
 {
-    // Harmony patches for shuttles and transporters:
     public static class NoXmlGizmoPatches {
         [HarmonyPatch(typeof(CompShuttle), "CompGetGizmosExtra")]
         public static class Patch_CompShuttle_Gizmos {
@@ -45,7 +44,6 @@ namespace EldeTo.ShuttleLoader
         }
     }
 
-    // Mod bootstrap:
     public class ModStartup : Mod {
         public static Harmony Harmony;
         public ModStartup(ModContentPack content) : base(content) {
@@ -57,7 +55,6 @@ namespace EldeTo.ShuttleLoader
         }
     }
 
-    // Targeter logic:
     public static class ShuttleTargeter
     {
         public static void BeginSelectAndQueue(Thing _shuttle)
