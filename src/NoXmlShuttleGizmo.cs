@@ -57,13 +57,13 @@ namespace EldeTo.ShuttleLoader
 
     public static class ShuttleTargeter
     {
-        public static void BeginSelectAndQueue(Thing _shuttle)
+        public static void BeginSelectAndQueue(Thing shuttle)
         {
             // Targeting happens on the map, so an unspawned vehicle gets no targeter.
-            if (_shuttle == null || !_shuttle.Spawned)
+            if (shuttle == null || !shuttle.Spawned)
                 return;
 
-            var ct = _shuttle.TryGetComp<CompTransporter>();
+            var ct = shuttle.TryGetComp<CompTransporter>();
             TargetingParameters parms = TargetingParameters.ForThing();
 
             Find.Targeter.BeginTargeting(parms, delegate (LocalTargetInfo target) {
