@@ -64,9 +64,8 @@ namespace EldeTo.ShuttleLoader
                 return;
 
             var ct = shuttle.TryGetComp<CompTransporter>();
-            TargetingParameters parms = TargetingParameters.ForThing();
 
-            Find.Targeter.BeginTargeting(parms, delegate (LocalTargetInfo target) {
+            Find.Targeter.BeginTargeting(TargetingParameters.ForThing(), delegate (LocalTargetInfo target) {
                 Thing thing = target.Thing;
                 if (thing != null)
                 {
